@@ -51,16 +51,13 @@ namespace WebSecurityIssueFixer.Tests
             return result;
         }
 
-        [Fact]
-        public void VerifySucceedsWhenEveryConsoleAnswers404()
+        private static bool VerifyAgainstServer(string openUrl, out string log)
         {
             int port = FreePort();
-            HttpListener listener = Serve(port, null);
+            HttpListener listener = Serve(port, openUrl);
             try
             {
-                string log;
-                Assert.True(Verify(port, out log));
-                Assert.Contains("驗證成功!", log);
+                return Verify(port, out log);
             }
             finally
             {
@@ -69,20 +66,19 @@ namespace WebSecurityIssueFixer.Tests
         }
 
         [Fact]
+        public void VerifySucceedsWhenEveryConsoleAnswers404()
+        {
+            string log;
+            Assert.True(VerifyAgainstServer(null, out log));
+            Assert.Contains("驗證成功!", log);
+        }
+
+        [Fact]
         public void VerifyFailsWhileOneConsoleStillAnswers()
         {
-            int port = FreePort();
-            HttpListener listener = Serve(port, "/jmx-console");
-            try
-            {
-                string log;
-                Assert.False(Verify(port, out log));
-                Assert.Contains("/jmx-console : 開啟中", log);
-            }
-            finally
-            {
-                listener.Stop();
-            }
+            string log;
+            Assert.False(VerifyAgainstServer("/jmx-console", out log));
+            Assert.Contains("/jmx-console : 開啟中", log);
         }
 
         [Fact]

@@ -294,7 +294,10 @@ namespace WebSecurityIssueFixer
                 }
 
                 // 建立備份
-                backupWebXML(fixer, log);
+                if (!backupWebXML(fixer, log))
+                {
+                    return false;
+                }
 
                 // A fixedData\web.xml beside the exe wins over the embedded resource.
                 String source = Path.Combine(Application.StartupPath, "fixedData\\web.xml");

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 namespace WebSecurityIssueFixer.Tests
@@ -76,6 +78,26 @@ namespace WebSecurityIssueFixer.Tests
         public void FixThrowsWhenWebXmlIsMissing()
         {
             Assert.Throws<FixerException>(() => FixerService.fix(fixer, new StringBuilder()));
+        }
+
+        [Fact]
+        public void FixWebXmlKeepsWebXmlWhenTheBackupFails()
+        {
+            File.WriteAllText(Path.Combine(webInf, "web.xml"), OLD_WEB_XML);
+            Directory.CreateDirectory(FixerConstants.RECOVERY_BACKUP_PATH);
+            File.WriteAllText(fixer.BackupPath, "a file where the backup folder goes");
+            bool result;
+            // closes the error MessageBox that handleException shows
+            using (Timer closer = new Timer { Interval = 500 })
+            {
+                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
+                closer.Start();
+                result = FixerService.fixWebXML(fixer, new StringBuilder());
+            }
+            File.Delete(fixer.BackupPath);
+
+            Assert.False(result);
+            Assert.Equal(OLD_WEB_XML, File.ReadAllText(Path.Combine(webInf, "web.xml")));
         }
     }
 }

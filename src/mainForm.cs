@@ -289,8 +289,8 @@ namespace WebSecurityIssueFixer
 
         /// <summary>
         /// Reads the 32-bit registry path first and returns that entry when its folder exists.
-        /// Otherwise the 64-bit entry is returned, even if its path is empty. Returns null if a
-        /// lookup throws, with the error written to log.
+        /// Otherwise the 64-bit entry is returned, even if its path is empty. Returns an entry with
+        /// no path if a lookup throws, with the error written to log.
         /// </summary>
         private static FixerInfo getFixer(string id, int port, string registryPath32, string registryPath64,
             string restryKey, string shutdownAnchor, string startupAnchor, bool testingArea, StringBuilder log)
@@ -337,6 +337,7 @@ namespace WebSecurityIssueFixer
             catch (Exception ex)
             {
                 log.Append(id).AppendLine(" 找尋 "+id+" 機碼發生異常!" + ex.Message);
+                ret = new FixerInfo(id, port, shutdownAnchor, startupAnchor);
             }
 
             return ret;

@@ -404,7 +404,10 @@ namespace WebSecurityIssueFixer
 
         private void openFolderBrowser_Click(object sender, EventArgs e)
         {
-            fldBrowserDlg.ShowDialog();
+            if (fldBrowserDlg.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             installedPathTxt.Text = fldBrowserDlg.SelectedPath;
             currentFixer.InstalledPath = fldBrowserDlg.SelectedPath;
 

@@ -72,6 +72,7 @@ namespace WebSecurityIssueFixer
                         HttpWebResponse _addressresp;
                         _addressresp = (HttpWebResponse)_addressrequest.GetResponse();
                         String _status = _addressresp.StatusCode == HttpStatusCode.OK ? "開啟中" : "狀態不明!";
+                        _addressresp.Close();
                         log.AppendLine(String.Format("verify url={0} : {1}", checkingUrl, _status));
                     }
                     catch (WebException _web_error)
@@ -86,6 +87,7 @@ namespace WebSecurityIssueFixer
                             {
                                 HttpWebResponse _web_err_resp;
                                 _web_err_resp = _web_error.Response as HttpWebResponse;
+                                _web_err_resp.Close();
                                 if (_web_err_resp.StatusCode == HttpStatusCode.NotFound)
                                 {
                                     log.AppendLine(String.Format("verify url={0} : {1}", checkingUrl, "已關閉!"));

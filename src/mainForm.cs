@@ -250,22 +250,22 @@ namespace WebSecurityIssueFixer
         }
 
         private static FixerInfo getFixer(string id, int port, string registryPath32, string registryPath64,
-            string restryKey, string shutdownAnchor, string startupAnchor)
+            string registryKey, string shutdownAnchor, string startupAnchor)
         {
-            return getFixer(id, port, registryPath32, registryPath64, restryKey, shutdownAnchor, startupAnchor, false);
+            return getFixer(id, port, registryPath32, registryPath64, registryKey, shutdownAnchor, startupAnchor, false);
         }
 
         private static FixerInfo getFixer(string id, int port, string registryPath32, string registryPath64,
-            string restryKey, string shutdownAnchor, string startupAnchor, bool testingArea)
+            string registryKey, string shutdownAnchor, string startupAnchor, bool testingArea)
         {
             StringBuilder buf = new StringBuilder();
-            return getFixer(id, port, registryPath32, registryPath64, restryKey, shutdownAnchor, startupAnchor, testingArea, buf);
+            return getFixer(id, port, registryPath32, registryPath64, registryKey, shutdownAnchor, startupAnchor, testingArea, buf);
         }
 
         private static FixerInfo getFixer(string id, int port, string registryPath32, string registryPath64,
-            string restryKey, string shutdownAnchor, string startupAnchor, StringBuilder log)
+            string registryKey, string shutdownAnchor, string startupAnchor, StringBuilder log)
         {
-            return getFixer(id, port, registryPath32, registryPath64, restryKey, shutdownAnchor, startupAnchor, false, log);
+            return getFixer(id, port, registryPath32, registryPath64, registryKey, shutdownAnchor, startupAnchor, false, log);
         }
 
         /// <summary>
@@ -293,14 +293,14 @@ namespace WebSecurityIssueFixer
         /// no path if a lookup throws, with the error written to log.
         /// </summary>
         private static FixerInfo getFixer(string id, int port, string registryPath32, string registryPath64,
-            string restryKey, string shutdownAnchor, string startupAnchor, bool testingArea, StringBuilder log)
+            string registryKey, string shutdownAnchor, string startupAnchor, bool testingArea, StringBuilder log)
         {
             FixerInfo ret = null;
 
             try
             {
                 FixerInfo fixer32 = new FixerInfo(id, port, shutdownAnchor, startupAnchor);
-                fixer32.InstalledPath = FixerService.getRegistryValue(registryPath32, restryKey);
+                fixer32.InstalledPath = FixerService.getRegistryValue(registryPath32, registryKey);
                 // The test suffix is applied only to a non-empty value; an empty path has no
                 // parent folder to build on.
                 if (testingArea && !string.IsNullOrEmpty(fixer32.InstalledPath))
@@ -310,10 +310,10 @@ namespace WebSecurityIssueFixer
 
                 log.Append(id).AppendLine(" 找尋機碼...");
                 log.Append(id).AppendLine(">>>" + registryPath32);
-                log.Append(id).AppendLine(">>>>>> key=" + restryKey + ", value="+fixer32.InstalledPath);
+                log.Append(id).AppendLine(">>>>>> key=" + registryKey + ", value="+fixer32.InstalledPath);
 
                 FixerInfo fixer64 = new FixerInfo(id, port, shutdownAnchor, startupAnchor);
-                fixer64.InstalledPath = FixerService.getRegistryValue(registryPath64, restryKey);
+                fixer64.InstalledPath = FixerService.getRegistryValue(registryPath64, registryKey);
 
                 if (testingArea && !string.IsNullOrEmpty(fixer64.InstalledPath))
                 {
@@ -331,7 +331,7 @@ namespace WebSecurityIssueFixer
                     // The 64-bit lookup is logged only when its result is the one used.
                     log.Append(id).AppendLine(" 找尋機碼...");
                     log.Append(id).AppendLine(">>>" + registryPath64);
-                    log.Append(id).AppendLine(">>>>>> key=" + restryKey + ", value=" + fixer64.InstalledPath);
+                    log.Append(id).AppendLine(">>>>>> key=" + registryKey + ", value=" + fixer64.InstalledPath);
                 }
             }
             catch (Exception ex)

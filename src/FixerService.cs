@@ -194,9 +194,9 @@ namespace WebSecurityIssueFixer
                                 // dropping an older backup.
                                 Directory.Delete(destpath);
                             }
-                            catch (Exception _test_failed)
+                            catch (Exception _delete_ex)
                             {
-                                Console.WriteLine("Exception:" + _test_failed.Message);
+                                Console.WriteLine("Exception:" + _delete_ex.Message);
                                 StringBuilder sbErrLog = new StringBuilder();
                                 sbErrLog.AppendLine("偵測到備份區中, 已經存在相同系統的備份, 且無法刪除動作!");
                                 sbErrLog.AppendLine("請手動刪除下列文件夾後, 再次點擊修補執行!");
@@ -385,9 +385,9 @@ namespace WebSecurityIssueFixer
                     recoveryDir.Create();
                 }
             }
-            catch (Exception _test_failed)
+            catch (Exception _create_ex)
             {
-                handleException(_test_failed, "createRecoveryDirectory");
+                handleException(_create_ex, "createRecoveryDirectory");
             }
         }
 

@@ -82,9 +82,8 @@ for /f ""tokens=1 delims=,"" %x in ('schtasks /query /fo csv ^| find ""\Update s
             List<FixerCMDAction> _Result = new List<FixerCMDAction>();
 
 
-           int _length=_name_action.Length;
            FixerCMDAction _fixcmd_action=null;
-           for(int _index=0;_index<_length;_index=_index+2)
+           for(int _index=0;_index<_name_action.Length;_index=_index+2)
            {
                 _fixcmd_action = new FixerCMDAction();
                 _fixcmd_action.name = _name_action[_index];

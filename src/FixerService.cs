@@ -24,8 +24,7 @@ namespace WebSecurityIssueFixer
             // 抓使用者安裝的網頁路徑
             try
             {
-                String def = null;
-                value = Registry.GetValue(registryPath, registryKey, def);
+                value = Registry.GetValue(registryPath, registryKey, null);
             }
             catch (Exception e)
             {
@@ -69,8 +68,7 @@ namespace WebSecurityIssueFixer
                         HttpWebRequest _addressrequest = (HttpWebRequest)WebRequest.Create(checkingUrl);
                         // HEAD is enough to get the status code without downloading the page.
                         _addressrequest.Method = "HEAD";
-                        HttpWebResponse _addressresp;
-                        _addressresp = (HttpWebResponse)_addressrequest.GetResponse();
+                        HttpWebResponse _addressresp = (HttpWebResponse)_addressrequest.GetResponse();
                         String _status = _addressresp.StatusCode == HttpStatusCode.OK ? "開啟中" : "狀態不明!";
                         _addressresp.Close();
                         log.AppendLine(String.Format("verify url={0} : {1}", checkingUrl, _status));
@@ -85,8 +83,7 @@ namespace WebSecurityIssueFixer
                         {
                             if (_web_error.Response is HttpWebResponse)
                             {
-                                HttpWebResponse _web_err_resp;
-                                _web_err_resp = _web_error.Response as HttpWebResponse;
+                                HttpWebResponse _web_err_resp = _web_error.Response as HttpWebResponse;
                                 _web_err_resp.Close();
                                 if (_web_err_resp.StatusCode == HttpStatusCode.NotFound)
                                 {
@@ -163,8 +160,7 @@ namespace WebSecurityIssueFixer
             {
                 if (!Directory.Exists(fixer.JmxDeployPath)) // 確定deploy目錄存在
                 {
-                    FixerException fixer_error = new FixerException("jboss deploy path not found!");
-                    throw fixer_error;
+                    throw new FixerException("jboss deploy path not found!");
                 }
 
                 // 確定將會執行備份動作的目錄存在
@@ -201,8 +197,7 @@ namespace WebSecurityIssueFixer
                                 sbErrLog.AppendLine("偵測到備份區中, 已經存在相同系統的備份, 且無法刪除動作!");
                                 sbErrLog.AppendLine("請手動刪除下列文件夾後, 再次點擊修補執行!");
                                 sbErrLog.AppendLine(fixer.BackupPath);
-                                FixerException fixer_error = new FixerException(sbErrLog.ToString());
-                                throw fixer_error;
+                                throw new FixerException(sbErrLog.ToString());
                             }
                         }
                         // 執行搬移
@@ -210,14 +205,12 @@ namespace WebSecurityIssueFixer
                         log.AppendLine("<i>移動備份:" + destpath);
                     }
                 }
-                string _cmd_result = "";
                 // Each command runs even if an earlier one found nothing; output is logged
                 // whatever it is.
                 foreach (FixerCMDAction _fixerAction in FixerCommandline.FixerCMDAction)
                 {
                     log.AppendLine("<i>開始執行:" + _fixerAction.name);
-                    _cmd_result = doCommandline(_fixerAction.action);
-                    log.AppendLine(_cmd_result);
+                    log.AppendLine(doCommandline(_fixerAction.action));
                     log.AppendLine("<i>執行結束:" + _fixerAction.name);
                 }
 

@@ -258,8 +258,7 @@ namespace WebSecurityIssueFixer
         private static FixerInfo getFixer(string id, int port, string registryPath32, string registryPath64,
             string registryKey, string shutdownAnchor, string startupAnchor, bool testingArea)
         {
-            StringBuilder buf = new StringBuilder();
-            return getFixer(id, port, registryPath32, registryPath64, registryKey, shutdownAnchor, startupAnchor, testingArea, buf);
+            return getFixer(id, port, registryPath32, registryPath64, registryKey, shutdownAnchor, startupAnchor, testingArea, new StringBuilder());
         }
 
         private static FixerInfo getFixer(string id, int port, string registryPath32, string registryPath64,
@@ -278,8 +277,7 @@ namespace WebSecurityIssueFixer
             try
             {
                 DirectoryInfo d = new DirectoryInfo(fixer.InstalledPath);
-                string testName = (d.Name + "_TEST");
-                fixer.InstalledPath = System.IO.Path.Combine(d.Parent.FullName, testName);
+                fixer.InstalledPath = Path.Combine(d.Parent.FullName, d.Name + "_TEST");
             }
             catch (Exception ex)
             {
@@ -346,13 +344,11 @@ namespace WebSecurityIssueFixer
         private void verifyBtn_Click(object sender, EventArgs e)
         {
             int port;
-            string fixerPort = portTxt.Text;
-
             try
             {
                 // Parse throws on empty, non-numeric or out-of-range text, and the user is sent
                 // back to the box.
-                port = Int32.Parse(fixerPort);
+                port = Int32.Parse(portTxt.Text);
             }
             catch (Exception ex)
             {
@@ -546,11 +542,9 @@ namespace WebSecurityIssueFixer
         /// </summary>
         private void goStep(byte step)
         {
-            bool isEnabled;
             for (int s = 0; s < stepControls.Count; s++)
             {
-                isEnabled = (s == step);
-                setStepEnabled((byte)s, isEnabled);
+                setStepEnabled((byte)s, s == step);
             }
         }
 
@@ -598,16 +592,13 @@ namespace WebSecurityIssueFixer
                 return;
             }
 
-            string filePath = "file:///";
             string pathAnchor = Path.Combine(Application.StartupPath, string.Format("{0}#{1}", URL_HELPER, anchor));
 
             pathAnchor = Uri.UnescapeDataString(pathAnchor);
 
-            string helperPath = filePath + pathAnchor;
-
             try
             {
-                System.Diagnostics.Process.Start("iexplore", helperPath);
+                System.Diagnostics.Process.Start("iexplore", "file:///" + pathAnchor);
             }
             catch (Exception ex)
             {

@@ -371,8 +371,7 @@ namespace WebSecurityIssueFixer
         {
             try
             {
-                String _recov_path = Path.Combine(Application.StartupPath, "rvytmp");
-                DirectoryInfo recoveryDir = new DirectoryInfo(_recov_path);
+                DirectoryInfo recoveryDir = new DirectoryInfo(FixerConstants.RECOVERY_BACKUP_PATH);
                 if (!recoveryDir.Exists)
                 {
                     recoveryDir.Create();

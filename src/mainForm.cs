@@ -157,9 +157,9 @@ namespace WebSecurityIssueFixer
 
             /* Portal */
             fixer = getFixer(ID_PORTAL, 8081,
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\ZenteLix Portal",
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\ZenteLix Portal",
-                "InstallDir", ANCHOR_SHUTDOWN_HELPER_1, ANCHOR_STARTUP_HELPER_1, buf);
+                FixerConstants.RGY_KEY_PORTAL,
+                FixerConstants.RGY_KEY_PORTAL_64,
+                FixerConstants.RGY_VALUE_NAME_PORTAL, ANCHOR_SHUTDOWN_HELPER_1, ANCHOR_STARTUP_HELPER_1, buf);
             fixerList.Add(fixer);
 
             if (fixer.isExist())
@@ -171,8 +171,8 @@ namespace WebSecurityIssueFixer
 
             /* SFT */
             fixer = getFixer(ID_SFT, 8100,
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\MELVATIA\\SFT",
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\MELVATIA\\SFT", "InstallPath", ANCHOR_SHUTDOWN_HELPER_2, ANCHOR_STARTUP_HELPER_2, buf);
+                FixerConstants.RGY_KEY_SFT,
+                FixerConstants.RGY_KEY_SFT_64, FixerConstants.RGY_VALUE_NAME_OTHERS, ANCHOR_SHUTDOWN_HELPER_2, ANCHOR_STARTUP_HELPER_2, buf);
             fixerList.Add(fixer);
 
             if (fixer.isExist())
@@ -182,8 +182,8 @@ namespace WebSecurityIssueFixer
 
             /* WIP */
             fixer = getFixer("WIP正式區", 23888,
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\MELVATIA\\WIP",
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\MELVATIA\\WIP", "InstallPath", ANCHOR_SHUTDOWN_HELPER_2, ANCHOR_STARTUP_HELPER_2, buf);
+                FixerConstants.RGY_KEY_WIP,
+                FixerConstants.RGY_KEY_WIP_64, FixerConstants.RGY_VALUE_NAME_OTHERS, ANCHOR_SHUTDOWN_HELPER_2, ANCHOR_STARTUP_HELPER_2, buf);
             fixerList.Add(fixer);
 
             if (fixer.isExist())
@@ -193,8 +193,8 @@ namespace WebSecurityIssueFixer
 
             /* eKB */
             fixer = getFixer("eKB正式區", 7100,
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\MELVATIA\\eKanBan",
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\MELVATIA\\eKanBan", "InstallPath", ANCHOR_SHUTDOWN_HELPER_2, ANCHOR_STARTUP_HELPER_2, buf);
+                FixerConstants.RGY_KEY_EKB,
+                FixerConstants.RGY_KEY_EKB_64, FixerConstants.RGY_VALUE_NAME_OTHERS, ANCHOR_SHUTDOWN_HELPER_2, ANCHOR_STARTUP_HELPER_2, buf);
             fixerList.Add(fixer);
 
             if (fixer.isExist())
@@ -204,8 +204,8 @@ namespace WebSecurityIssueFixer
 
             /* WIP Testing Area */
             fixer = getFixer("WIP測試區", 23889,
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\MELVATIA\\WIP",
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\MELVATIA\\WIP", "InstallPath", ANCHOR_SHUTDOWN_HELPER_2, ANCHOR_STARTUP_HELPER_2, true, buf);
+                FixerConstants.RGY_KEY_WIP,
+                FixerConstants.RGY_KEY_WIP_64, FixerConstants.RGY_VALUE_NAME_OTHERS, ANCHOR_SHUTDOWN_HELPER_2, ANCHOR_STARTUP_HELPER_2, true, buf);
             fixerList.Add(fixer);
 
             // Testing areas are picked only when no production product was found.
@@ -216,8 +216,8 @@ namespace WebSecurityIssueFixer
 
             /* eKB Testing Area */
             fixer = getFixer("eKB測試區", 23400,
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\MELVATIA\\eKanBan",
-                "HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\MELVATIA\\eKanBan", "InstallPath", ANCHOR_SHUTDOWN_HELPER_2, ANCHOR_STARTUP_HELPER_2, true, buf);
+                FixerConstants.RGY_KEY_EKB,
+                FixerConstants.RGY_KEY_EKB_64, FixerConstants.RGY_VALUE_NAME_OTHERS, ANCHOR_SHUTDOWN_HELPER_2, ANCHOR_STARTUP_HELPER_2, true, buf);
             fixerList.Add(fixer);
 
             if (fixer.isExist() && currentIndex == -1)

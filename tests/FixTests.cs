@@ -5,6 +5,9 @@ using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
+// FixWebXmlKeepsWebXmlWhenTheBackupFails closes every open form, so no other test may run beside it.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WebSecurityIssueFixer.Tests
 {
     public class FixTests : IDisposable
